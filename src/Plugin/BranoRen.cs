@@ -52,6 +52,7 @@ namespace BranoRen
             Log.LogMessage((object)$"Hello world from welvevan Emotes Additions {VERSION}!");
 
             SL.OnSceneLoaded += OnSceneLoaded;
+            SL.OnPacksLoaded += () => ClappingSkill = ResourcesPrefabManager.Instance.GetItemPrefab(ClappingID) as Skill;
         }
 
         private void OnSceneLoaded()
