@@ -71,7 +71,7 @@ public class CharacterInventory
 
     public void ReceiveSkillReward(int id)
     {
-        if (ResourcesPrefabManager.Instance.GetItemPrefab(id) is Skill && !Skills.Contains(id))
+        if (ResourcesPrefabManager.Instance.GetItemPrefab(id) is Skill skill && !LearnedSkill(skill))
             Skills.Add(id);
     }
 }
