@@ -49,7 +49,7 @@ namespace BranoRen
         internal void Awake()
         {
             Log = base.Logger;
-            Log.LogMessage((object)$"Hello world from welvevan Emotes Additions {VERSION}!");
+            Log.LogMessage($"Hello world from welvevan Emotes Additions {VERSION}!");
 
             SL.OnSceneLoaded += OnSceneLoaded;
             SL.OnPacksLoaded += () => ClappingSkill = ResourcesPrefabManager.Instance.GetItemPrefab(ClappingID) as Skill;
