@@ -21,7 +21,7 @@ public static class Program
 
     public static void LoadPack()
     {
-        for (var id = -36134; id <= -36120; id++)
+        for (var id = BranoRen.BranoRen.YoID; id <= BranoRen.BranoRen.ClappingID; id++)
             ResourcesPrefabManager.Instance.Items[id] = new Skill { ItemID = id };
         SL.OnPacksLoaded();
     }

@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static BranoRen.BranoRen;
 
 public class PluginTests
 {
@@ -31,12 +32,12 @@ public class PluginTests
         CharacterManager.Instance.Characters["AI"] = ai;
         CharacterManager.Instance.Characters["clapping"] = clapping;
         Program.LoadPack();
-        clapping.Inventory.ReceiveSkillReward(-36120);
+        clapping.Inventory.ReceiveSkillReward(ClappingID);
         SL.OnSceneLoaded();
         SL.OnSceneLoaded();
-        Assert.Equal(Enumerable.Range(-36134, 15).Reverse(), player.Inventory.Skills);
+        Assert.Equal(Enumerable.Range(YoID, 15).Reverse(), player.Inventory.Skills);
         Assert.Empty(ai.Inventory.Skills);
-        Assert.Equal(new[] { -36120 }, clapping.Inventory.Skills);
+        Assert.Equal(new[] { ClappingID }, clapping.Inventory.Skills);
     }
 
     [Fact]
